@@ -25,12 +25,12 @@ namespace valretia
             ResourceManager rm = new ResourceManager("valretia.Strings.en-US", Assembly.GetExecutingAssembly());
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             String tempdir = Path.GetTempPath();
-            if (!tempdir.EndsWith("\\")) tempdir = tempdir + "\\";            
+            if (!tempdir.EndsWith(Path.DirectorySeparatorChar.ToString())) tempdir = tempdir + Path.DirectorySeparatorChar;            
             string exedirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            if (!exedirectory.EndsWith("\\")) exedirectory = exedirectory + "\\";
+            if (!exedirectory.EndsWith(Path.DirectorySeparatorChar.ToString())) exedirectory = exedirectory + Path.DirectorySeparatorChar;
             exedirectory = exedirectory.ToLower();
             tempdir = tempdir.ToLower();
-            // Both paths end in a backslash and are lowercased above, so differences in case or a
+            // Both paths end in a separator and are lowercased above, so differences in case or a
             // trailing separator do not count as different folders. The copy started from the temp
             // folder compares equal, so its run opens the window instead of copying again.
             if (!args.Contains("nocopy") && exedirectory != tempdir)
@@ -45,9 +45,8 @@ namespace valretia
                 {
                     File.Copy(Assembly.GetExecutingAssembly().Location, tempfilename, true);
                     File.Move(tempfilename, tempfilenameexe);
-                    // The copy is started without arguments, so options given to this run are not
-                    // passed on.
-                    Process.Start(tempfilenameexe);
+                    // The options given to this run are passed on to the copy.
+                    Process.Start(tempfilenameexe, string.Join(" ", args));
                 } catch (Exception)
                 {
                     MessageBox.Show(rm.GetString("copy_error"), rm.GetString("copy_error_title"), MessageBoxButtons.OK, MessageBoxIcon.Error);
